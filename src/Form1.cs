@@ -47,8 +47,7 @@ namespace WindowsApplication1
         // Функции переключения
         void English_Click()
         {
-            // LoadKeyboardLayout only runs while LoadKeyboardLayout_Loaded is 0; the field starts
-            // at 1, so as written only ActivateKeyboardLayout runs here.
+            // The layout is loaded on the first switch only; after that it is just activated.
             if (LoadKeyboardLayout_Loaded == 0) LoadKeyboardLayout(LANG_EN_US, KLF_ACTIVATE);
             LoadKeyboardLayout_Loaded = 1;
             // 1033 is the decimal form of the same language id as LANG_EN_US (0x409).
@@ -147,10 +146,10 @@ namespace WindowsApplication1
         private double DPIx = -1;
         private double DPIy = -1;
         /// <summary>
-        /// Starts at 1, so the LoadKeyboardLayout branches in English_Click and Hebrew_Click are
-        /// skipped.
+        /// Starts at 0, so the first switch loads its layout with LoadKeyboardLayout; later switches
+        /// only activate.
         /// </summary>
-        private int LoadKeyboardLayout_Loaded = 1;
+        private int LoadKeyboardLayout_Loaded = 0;
 
         private void Form1_Load(object sender, EventArgs e)
         {
