@@ -315,6 +315,7 @@ namespace WindowsApplication1
             // Reads indSelectedItem rather than the clicked row, so it depends on CellClick having
             // run first.
             TextCurrent = (string)ListDGV[IndexTabPage].Rows[indSelectedItem].Cells[0].Value;
+            Code = "1";
             Program.ExitValue = 1;
             SaveParam();
             SaveLibrary();
@@ -493,10 +494,9 @@ namespace WindowsApplication1
                     for (int t = 1; t < tabControl1.TabCount; t++)
                     {
                         ListDGV[t].Sort(ListDGV[t].Columns[0], ListSortDirection.Ascending);
-                        for (int j = 0; j < ListDGV[t].RowCount; j++)
+                        // The saved text is looked for on the saved page only.
+                        for (int j = 0; t == IndexTabPage && j < ListDGV[t].RowCount; j++)
                         {
-                            // If the saved text appears on several pages, the last match wins, and
-                            // the row index is taken without recording which page it was found on.
                             if (ListDGV[t].Rows[j].Cells[0].Value.ToString() == TextCurrent) indSelectedItem = j;
                         }
                     }
@@ -712,8 +712,8 @@ namespace WindowsApplication1
 
         private void buttonNewPage_Click(object sender, EventArgs e)
         {
-            // Numbered from the page count plus one, because page 0 is the combined view.
-            NewTabPage("Page " + Convert.ToString(tabControl1.TabPages.Count + 1), tabControl1, ListDGV);
+            // Numbered from the page count, because page 0 is the combined view.
+            NewTabPage("Page " + Convert.ToString(tabControl1.TabPages.Count), tabControl1, ListDGV);
             IndexTabPage = ListDGV.Count - 1;
             contextMenuStrip1.Close();
         }
