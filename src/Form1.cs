@@ -524,6 +524,8 @@ namespace WindowsApplication1
                     }
                 }
             }
+            // Mono's grid fails to move its current cell out of the rows that RowCount removes.
+            DGV1.CurrentCell = null;
             DGV1.RowCount = templist.Count;
             for (int i = 0; i < DGV1.RowCount; i++)
             {

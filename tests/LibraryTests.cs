@@ -96,8 +96,10 @@ public class LibraryTests
     public void OpenLibraryReadsTheChosenFile()
     {
         string other = Library(Files(0, "", "[Tools]", "hammer"));
-        Run(new[] { Files(1, "apple", Library) }, form =>
+        Run(new[] { Files(0, "", Library) }, form =>
         {
+            // The combined page's current row lies beyond the rows of the library opened.
+            Grid(form, 0).CurrentCell = Grid(form, 0).Rows[2].Cells[0];
             Answer("Open", other);
             Click(form, "buttonOpenLibrary");
             Assert.Equal(new[] { "All", "Tools" }, Tabs(form).TabPages.Cast<TabPage>().Select(p => p.Text));
