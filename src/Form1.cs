@@ -172,7 +172,7 @@ namespace WindowsApplication1
                     SW.WriteLine("[" + tabControl1.TabPages[i].Text + "]");
                     for (int j = 0; j < ListDGV[i].RowCount; j++)
                     {
-                        SW.WriteLine((string)ListDGV[i].Rows[j].Cells[0].Value);
+                        SW.WriteLine(Convert.ToString(ListDGV[i].Rows[j].Cells[0].Value));
                     }
                 }
             }
@@ -215,8 +215,8 @@ namespace WindowsApplication1
         }
 
         /// <summary>
-        /// Loads settings, falls back to defaults and creates the default library folder when the
-        /// file is missing, then applies the window geometry and reads the library.
+        /// Loads settings, falls back to defaults and creates the settings and default library
+        /// folders when the file is missing, then applies the window geometry and reads the library.
         /// </summary>
         private void RestoreFromFile()
         {
@@ -245,6 +245,7 @@ namespace WindowsApplication1
                 XLocation = 0; YLocation = 0; XSize = this.MinimumSize.Width; YSize = this.MinimumSize.Height; IndexTabPage = 0; indSelectedItem = 0;
                 TextCurrent = "";
                 Code = "0";
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(PathRestore)));
                 if (!Directory.Exists("C:\\JALREVAN")) Directory.CreateDirectory("C:\\JALREVAN");
                 if (!Directory.Exists("C:\\JALREVAN\\Common\\")) Directory.CreateDirectory("C:\\JALREVAN\\Common\\");
                 UMLibrary = "C:\\JALREVAN\\Common\\JALREVANLibrary.ltl";
@@ -310,11 +311,13 @@ namespace WindowsApplication1
         /// </summary>
         private void DGV1_DoubleClick(object sender, EventArgs e)
         {
+            // An empty page has no row to pick.
+            if (indSelectedItem >= ListDGV[IndexTabPage].RowCount) return;
             if (HebrewEnglish == "English") English_Click();
             else Hebrew_Click();
             // Reads indSelectedItem rather than the clicked row, so it depends on CellClick having
             // run first.
-            TextCurrent = (string)ListDGV[IndexTabPage].Rows[indSelectedItem].Cells[0].Value;
+            TextCurrent = Convert.ToString(ListDGV[IndexTabPage].Rows[indSelectedItem].Cells[0].Value);
             Code = "1";
             Program.ExitValue = 1;
             SaveParam();
@@ -384,7 +387,7 @@ namespace WindowsApplication1
             else
             {
                 buttonNewString.Enabled = true;
-                buttonRemoveFromLibrary.Enabled = true;
+                buttonRemoveFromLibrary.Enabled = ListDGV[IndexTabPage].RowCount != 0;
             }
             label1.Text = tabControl1.TabPages[IndexTabPage].Text;
             this.Text = UMLibrary;
@@ -668,7 +671,7 @@ namespace WindowsApplication1
                 IndexTabPage = tabControl1.SelectedIndex;
                 return;
             }
-            if (ListDGV.Count > IndexTabPage)
+            if (ListDGV.Count > tabControl1.SelectedIndex)
             {
                 TabCurrent = tabControl1.SelectedTab;
                 IndexTabPage = tabControl1.SelectedIndex;
@@ -800,7 +803,7 @@ namespace WindowsApplication1
             {
                 buttonRemoveFromLibrary.Enabled = true;
             }
-            TextCurrent = (string)ListDGV[IndexTabPage].Rows[indSelectedItem].Cells[0].Value;
+            TextCurrent = Convert.ToString(ListDGV[IndexTabPage].Rows[indSelectedItem].Cells[0].Value);
             buttonSelect.Enabled = true;
         }
 

@@ -19,8 +19,9 @@ namespace WindowsApplication1
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            // Form1 closes itself by setting DialogResult, which closes only a modal form.
-            new Form1(args).ShowDialog();
+            // Form1 closes itself by setting DialogResult, which closes only a modal form. It is
+            // disposed here, while the form's fonts still exist.
+            using (Form1 form = new Form1(args)) form.ShowDialog();
             return ExitValue;
         }
     }

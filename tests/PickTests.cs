@@ -35,6 +35,17 @@ public class PickTests
     }
 
     [Fact]
+    public void AnEmptyPageHasNothingToPickOrRemove()
+    {
+        Run(new[] { Files(2, "", Library) }, form =>
+        {
+            Assert.False(Find<Button>(form, "buttonRemoveFromLibrary").Enabled);
+            Raise(Grid(form, 2), "OnDoubleClick", System.EventArgs.Empty);
+            Assert.Equal(DialogResult.None, form.DialogResult);
+        });
+    }
+
+    [Fact]
     public void FromDrawingWritesCodeTwo()
     {
         string settings = Files(1, "apple", Library);

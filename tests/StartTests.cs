@@ -47,7 +47,9 @@ public class StartTests
         {
             Assert.Equal(FormStartPosition.CenterScreen, form.StartPosition);
             Assert.Equal(1, Tabs(form).TabCount);
+            Click(form, "button1");
         });
+        Assert.True(File.Exists(missing));
     }
 
     [Fact]
