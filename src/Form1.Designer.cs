@@ -44,7 +44,7 @@ namespace WindowsApplication1
             this.buttonNewString = new System.Windows.Forms.Button();
             this.buttonSave = new System.Windows.Forms.Button();
             this.buttonSelect = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.buttonExit = new System.Windows.Forms.Button();
             this.buttonSelectFromDrawing = new System.Windows.Forms.Button();
             this.buttonOpenLibrary = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
@@ -146,7 +146,7 @@ namespace WindowsApplication1
             this.buttonRemoveFromLibrary.TabStop = false;
             this.toolTip1.SetToolTip(this.buttonRemoveFromLibrary, resources.GetString("buttonRemoveFromLibrary.ToolTip"));
             this.buttonRemoveFromLibrary.UseVisualStyleBackColor = false;
-            this.buttonRemoveFromLibrary.Click += new System.EventHandler(this.button8_Click);
+            this.buttonRemoveFromLibrary.Click += new System.EventHandler(this.buttonRemoveFromLibrary_Click);
             // 
             // buttonNewPage
             // 
@@ -194,18 +194,18 @@ namespace WindowsApplication1
             this.buttonSelect.UseVisualStyleBackColor = false;
             this.buttonSelect.Click += new System.EventHandler(this.buttonSelect_Click);
             // 
-            // button1
+            // buttonExit
             // 
-            resources.ApplyResources(this.button1, "button1");
-            this.button1.BackColor = System.Drawing.SystemColors.MenuBar;
-            this.button1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.button1.ForeColor = System.Drawing.SystemColors.WindowText;
-            this.button1.Name = "button1";
-            this.button1.TabStop = false;
-            this.button1.Tag = "cancel";
-            this.toolTip1.SetToolTip(this.button1, resources.GetString("button1.ToolTip"));
-            this.button1.UseVisualStyleBackColor = false;
-            this.button1.Click += new System.EventHandler(this.buttonExit_Click);
+            resources.ApplyResources(this.buttonExit, "buttonExit");
+            this.buttonExit.BackColor = System.Drawing.SystemColors.MenuBar;
+            this.buttonExit.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.buttonExit.ForeColor = System.Drawing.SystemColors.WindowText;
+            this.buttonExit.Name = "buttonExit";
+            this.buttonExit.TabStop = false;
+            this.buttonExit.Tag = "cancel";
+            this.toolTip1.SetToolTip(this.buttonExit, resources.GetString("buttonExit.ToolTip"));
+            this.buttonExit.UseVisualStyleBackColor = false;
+            this.buttonExit.Click += new System.EventHandler(this.buttonExit_Click);
             // 
             // buttonSelectFromDrawing
             // 
@@ -272,7 +272,7 @@ namespace WindowsApplication1
             this.Controls.Add(this.tabControl1);
             this.Controls.Add(this.buttonOpenLibrary);
             this.Controls.Add(this.buttonSave);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.buttonExit);
             this.Controls.Add(this.buttonSelect);
             this.ForeColor = System.Drawing.SystemColors.ControlText;
             this.MinimizeBox = false;
@@ -309,7 +309,7 @@ namespace WindowsApplication1
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox textBoxSearch;
         private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button buttonExit;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column1;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column2;
         private System.Windows.Forms.Button buttonSelectFromDrawing;

@@ -753,7 +753,7 @@ namespace WindowsApplication1
             return Convert.ToInt32(DPIy * num);
         }
 
-        private void button8_Click(object sender, EventArgs e)
+        private void buttonRemoveFromLibrary_Click(object sender, EventArgs e)
         {
             if (indSelectedItem != -1)
             {

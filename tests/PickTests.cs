@@ -67,7 +67,7 @@ public class PickTests
             Click(form, "buttonNewString");
             Type(Grid(form, 1), "cherry");
             Answer(answer);
-            Click(form, "button1");
+            Click(form, "buttonExit");
         });
         Assert.Equal("0", Lines(settings)[7]);
         Assert.Equal(0, Program.ExitValue);

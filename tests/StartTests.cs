@@ -47,7 +47,7 @@ public class StartTests
         {
             Assert.Equal(FormStartPosition.CenterScreen, form.StartPosition);
             Assert.Equal(1, Tabs(form).TabCount);
-            Click(form, "button1");
+            Click(form, "buttonExit");
         });
         Assert.True(File.Exists(missing));
     }
