@@ -272,7 +272,7 @@ namespace WindowsApplication1
             }
             ReadLibrary();
         }
-        private int ChechTextHebrew_old(string str)
+        private int CheckTextHebrew_old(string str)
         {
             int contain = 0;
             if (str.Replace(" ", "") != "")
@@ -291,7 +291,7 @@ namespace WindowsApplication1
         /// decides right alignment. A string that starts with a space, digit or Latin letter is
         /// aligned left even if it contains Hebrew.
         /// </summary>
-        private int ChechTextHebrew(string str)
+        private int CheckTextHebrew(string str)
         {
             int contain = 0;
             int i = 0;
@@ -329,7 +329,7 @@ namespace WindowsApplication1
         /// Switches the page-name box to right-to-left when any character is a Hebrew letter and
         /// back otherwise; a blank or all-space name leaves the direction as it was.
         /// </summary>
-        private void ChechTextHebrew2(string str)
+        private void CheckTextHebrew2(string str)
         {
             if (str.Replace(" ", "") != "")
             {
@@ -408,12 +408,12 @@ namespace WindowsApplication1
                 new_height = 31 * pr_rowheight;
             // This is the part of the window height taken by everything except the grid; it is
             // kept constant while the grid height changes.
-            int Home_width = Size.Height - ListDGV[IndexTabPage].Size.Height; 
-            Size = new System.Drawing.Size(this.Size.Width, new_height + Home_width); 
+            int Home_height = Size.Height - ListDGV[IndexTabPage].Size.Height; 
+            Size = new System.Drawing.Size(this.Size.Width, new_height + Home_height); 
         }
         /// <summary>
         /// Rebuilds all pages from the library file. Lines before the first "[name]" header go to
-        /// page 0, and those are later overwritten by DefilePageAll. Each header opens a new tab.
+        /// page 0, and those are later overwritten by FillPageAll. Each header opens a new tab.
         /// </summary>
         private void ReadLibrary()
         {
@@ -452,7 +452,7 @@ namespace WindowsApplication1
                                 for (int i = 0; i < listvalue.Count; i++)
                                 {
                                     ListDGV[libraryindex].Rows[i].Cells[0].Value = listvalue[i];
-                                    if (ChechTextHebrew(listvalue[i]) == 1) ListDGV[libraryindex].Rows[i].Cells[0].Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+                                    if (CheckTextHebrew(listvalue[i]) == 1) ListDGV[libraryindex].Rows[i].Cells[0].Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                                     else ListDGV[libraryindex].Rows[i].Cells[0].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
                                 }
                                 listvalue.Clear();
@@ -484,11 +484,11 @@ namespace WindowsApplication1
                     for (int i = 0; i < listvalue.Count; i++)
                     {
                         ListDGV[libraryindex].Rows[i].Cells[0].Value = listvalue[i];
-                        if (ChechTextHebrew(listvalue[i]) == 1) ListDGV[libraryindex].Rows[i].Cells[0].Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+                        if (CheckTextHebrew(listvalue[i]) == 1) ListDGV[libraryindex].Rows[i].Cells[0].Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                         else ListDGV[libraryindex].Rows[i].Cells[0].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
                     }
                 }
-                DefilePageAll();
+                FillPageAll();
                 // The comparison uses ">", so an index equal to the page count passes this check;
                 // Form1_Shown and CheckLibrary catch that case with ">=".
                 if (IndexTabPage > tabControl1.TabPages.Count) IndexTabPage = 0;
@@ -511,7 +511,7 @@ namespace WindowsApplication1
         /// 1 its page name, sorted by string. It also turns null cells on those pages into empty
         /// strings.
         /// </summary>
-        private void DefilePageAll()
+        private void FillPageAll()
         {
             List<string> templist = new List<string>();
             List<string> templist_page = new List<string>();
@@ -533,7 +533,7 @@ namespace WindowsApplication1
             for (int i = 0; i < DGV1.RowCount; i++)
             {
                 DGV1.Rows[i].Cells[0].Value = templist[i];
-                if (ChechTextHebrew(templist[i]) == 1) DGV1.Rows[i].Cells[0].Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+                if (CheckTextHebrew(templist[i]) == 1) DGV1.Rows[i].Cells[0].Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                 else DGV1.Rows[i].Cells[0].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
                 DGV1.Rows[i].Cells[1].Value = templist_page[i];
             }
@@ -619,12 +619,12 @@ namespace WindowsApplication1
 
         private void toolStripTextBox1_TextChanged(object sender, EventArgs e)
         {
-            ChechTextHebrew2("Page " + Convert.ToString(tabControl1.TabPages.Count));
+            CheckTextHebrew2("Page " + Convert.ToString(tabControl1.TabPages.Count));
         }
 
         private void toolStripTextBox2_TextChanged(object sender, EventArgs e)
         {
-            ChechTextHebrew2(toolStripTextBox2.Text);
+            CheckTextHebrew2(toolStripTextBox2.Text);
         }
 
         private void toolStripTextBox2_DoubleClick(object sender, EventArgs e)
@@ -735,7 +735,7 @@ namespace WindowsApplication1
 
         private void toolStripTextBox2_TextChanged_1(object sender, EventArgs e)
         {
-            ChechTextHebrew2(toolStripTextBox2.Text);
+            CheckTextHebrew2(toolStripTextBox2.Text);
         }
         /// <summary>
         /// Scale factors measured against a base size of 550 by 210, taken from the window size on
@@ -765,7 +765,7 @@ namespace WindowsApplication1
                     ListDGV[IndexTabPage].Rows.RemoveAt(indSelectedItem);
                     buttonRemoveFromLibrary.Enabled = false;
                     pr_ChangeData = 1;
-                    DefilePageAll();
+                    FillPageAll();
                     ResizeDGV();
                 }
             }
@@ -883,7 +883,7 @@ namespace WindowsApplication1
                             if (OldString == ListDGV[i].Rows[j].Cells[0].Value.ToString())
                             {
                                 ListDGV[i].Rows[j].Cells[0].Value = value0;
-                                if (ChechTextHebrew(value0) == 1) ListDGV[i].Rows[j].Cells[0].Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+                                if (CheckTextHebrew(value0) == 1) ListDGV[i].Rows[j].Cells[0].Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                                 else ListDGV[i].Rows[j].Cells[0].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
                             }
                         }
@@ -892,7 +892,7 @@ namespace WindowsApplication1
             }
             else
             {
-                DefilePageAll();
+                FillPageAll();
                 int ind = 0;
                 if (ListDGV[IndexTabPage].Rows[e.RowIndex].Cells[0].Value != null)
                 {
@@ -911,7 +911,7 @@ namespace WindowsApplication1
                             }
                             else
                             {
-                                if (ChechTextHebrew(vlu) == 1) ListDGV[IndexTabPage].Rows[i].Cells[0].Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+                                if (CheckTextHebrew(vlu) == 1) ListDGV[IndexTabPage].Rows[i].Cells[0].Style.Alignment = DataGridViewContentAlignment.MiddleRight;
                                 else ListDGV[IndexTabPage].Rows[i].Cells[0].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
                                 indSelectedItem = i;
                                 ListDGV[IndexTabPage].Rows[i].Selected = true;
