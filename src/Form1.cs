@@ -80,8 +80,7 @@ namespace WindowsApplication1
             string lang = "";
             // GetKeyboardLayoutName may return upper-case hex digits, so the name is lowered
             // before it is matched against the constants.
-            string lang2 = pwszKLID.ToString().ToLower();
-            switch (lang2)
+            switch (pwszKLID.ToString().ToLower())
             {
                 case LANG_EN_US:
                     lang = "English";
@@ -163,7 +162,6 @@ namespace WindowsApplication1
         private void SaveLibrary()
         {
             System.Text.Encoding encoding = System.Text.Encoding.Default;
-            encoding = System.Text.Encoding.Default;
             StreamWriter SW = new StreamWriter(UMLibrary, false, encoding);
             for (int i = 1; i < ListDGV.Count; i++)
             {
@@ -187,7 +185,6 @@ namespace WindowsApplication1
         private void SaveParam()
         {
             System.Text.Encoding encoding = System.Text.Encoding.Default;
-            encoding = System.Text.Encoding.Default;
             StreamWriter SW = new StreamWriter(PathCommon, false, encoding);
             SW.WriteLine(Convert.ToString(Location.X));
             SW.WriteLine(Convert.ToString(Location.Y));
@@ -220,11 +217,10 @@ namespace WindowsApplication1
         /// </summary>
         private void RestoreFromFile()
         {
-            string PathRestore = PathCommon;
-            if (File.Exists(PathRestore))
+            if (File.Exists(PathCommon))
             {
                 System.Text.Encoding encoding = System.Text.Encoding.Default;
-                StreamReader SR = new StreamReader(PathRestore, encoding);
+                StreamReader SR = new StreamReader(PathCommon, encoding);
                 // Any missing or non-numeric line here makes int.Parse throw, so the file must
                 // keep its nine-line layout.
                 XLocation = int.Parse(SR.ReadLine());
@@ -245,7 +241,7 @@ namespace WindowsApplication1
                 XLocation = 0; YLocation = 0; XSize = this.MinimumSize.Width; YSize = this.MinimumSize.Height; IndexTabPage = 0; indSelectedItem = 0;
                 TextCurrent = "";
                 Code = "0";
-                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(PathRestore)));
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(PathCommon)));
                 if (!Directory.Exists("C:\\JALREVAN")) Directory.CreateDirectory("C:\\JALREVAN");
                 if (!Directory.Exists("C:\\JALREVAN\\Common\\")) Directory.CreateDirectory("C:\\JALREVAN\\Common\\");
                 UMLibrary = "C:\\JALREVAN\\Common\\JALREVANLibrary.ltl";
@@ -294,12 +290,10 @@ namespace WindowsApplication1
         private int CheckTextHebrew(string str)
         {
             int contain = 0;
-            int i = 0;
             if (str.Replace(" ", "") != "")
             {
-                // i is always 0 here, so only str[0] is tested; a string of spaces only is skipped
-                // by the check above.
-                if (str.Substring(i, 1) == "א" || str.Substring(i, 1) == "ב" || str.Substring(i, 1) == "ג" || str.Substring(i, 1) == "ד" || str.Substring(i, 1) == "ה" || str.Substring(i, 1) == "ו" || str.Substring(i, 1) == "ז" || str.Substring(i, 1) == "ח" || str.Substring(i, 1) == "ט" || str.Substring(i, 1) == "י" || str.Substring(i, 1) == "כ" || str.Substring(i, 1) == "ך" || str.Substring(i, 1) == "ל" || str.Substring(i, 1) == "מ" || str.Substring(i, 1) == "ם" || str.Substring(i, 1) == "נ" || str.Substring(i, 1) == "ן" || str.Substring(i, 1) == "ס" || str.Substring(i, 1) == "ע" || str.Substring(i, 1) == "פ" || str.Substring(i, 1) == "ף" || str.Substring(i, 1) == "צ" || str.Substring(i, 1) == "ץ" || str.Substring(i, 1) == "ק" || str.Substring(i, 1) == "ש" || str.Substring(i, 1) == "ר" || str.Substring(i, 1) == "ת")
+                // Only str[0] is tested; a string of spaces only is skipped by the check above.
+                if (str.Substring(0, 1) == "א" || str.Substring(0, 1) == "ב" || str.Substring(0, 1) == "ג" || str.Substring(0, 1) == "ד" || str.Substring(0, 1) == "ה" || str.Substring(0, 1) == "ו" || str.Substring(0, 1) == "ז" || str.Substring(0, 1) == "ח" || str.Substring(0, 1) == "ט" || str.Substring(0, 1) == "י" || str.Substring(0, 1) == "כ" || str.Substring(0, 1) == "ך" || str.Substring(0, 1) == "ל" || str.Substring(0, 1) == "מ" || str.Substring(0, 1) == "ם" || str.Substring(0, 1) == "נ" || str.Substring(0, 1) == "ן" || str.Substring(0, 1) == "ס" || str.Substring(0, 1) == "ע" || str.Substring(0, 1) == "פ" || str.Substring(0, 1) == "ף" || str.Substring(0, 1) == "צ" || str.Substring(0, 1) == "ץ" || str.Substring(0, 1) == "ק" || str.Substring(0, 1) == "ש" || str.Substring(0, 1) == "ר" || str.Substring(0, 1) == "ת")
                     contain = 1;
             }
             return contain;
@@ -418,21 +412,18 @@ namespace WindowsApplication1
         private void ReadLibrary()
         {
             // Удаляем добавленные странички библиотек // 
-            int count1 = ListDGV.Count;
             // Removes every tab except the first, from the end backwards so the indices stay
             // valid.
-            for (int i = count1 - 1; i > 0; i--)
+            for (int i = ListDGV.Count - 1; i > 0; i--)
             {
                 tabControl1.TabPages.RemoveAt(i);
-                count1--;
             }
             ListDGV.Clear();
             ListDGV.Add(DGV1);
-            string librarypath = UMLibrary;
-            if (File.Exists(librarypath))
+            if (File.Exists(UMLibrary))
             {
                 System.Text.Encoding encoding = System.Text.Encoding.Default;
-                StreamReader SR = new StreamReader(librarypath, encoding);
+                StreamReader SR = new StreamReader(UMLibrary, encoding);
                 int libraryindex = 0;
                 string textstring = SR.ReadLine();
                 List<string> listvalue = new List<string>();
@@ -588,8 +579,7 @@ namespace WindowsApplication1
             DataGridViewColumn clmn = new DataGridViewColumn();
             clmn.SortMode = DataGridViewColumnSortMode.NotSortable;
             clmn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            DataGridViewTextBoxCell TextBox = new DataGridViewTextBoxCell();
-            clmn.CellTemplate = TextBox;
+            clmn.CellTemplate = new DataGridViewTextBoxCell();
             DGV.Columns.Add(clmn);
             DGV.AllowUserToAddRows = false;
             DGV.AllowUserToDeleteRows = false;
@@ -676,7 +666,6 @@ namespace WindowsApplication1
                 TabCurrent = tabControl1.SelectedTab;
                 IndexTabPage = tabControl1.SelectedIndex;
                 toolStripTextBox2.Text = TabCurrent.Text;
-                toolStripTextBox2.Visible = true;
                 toolStripTextBox2.Visible = true;
                 buttonNewPage.Enabled = true;
                 buttonRemoveFromLibrary.Enabled = false;
